@@ -941,7 +941,7 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 					MyShipment_Info.Job_No = dr ["Job_No"].ToString ();
 
 					MyShipment_Info.Port_Operator = dr ["T_OPERATOR"].ToString ().Trim ();
-					MyShipment_Info.SchdETA_Date = Tools_DBColumn<DateTime>.FormatValue (dr ["SCHDETA_DATE"], DefaultPara.DateValue);
+					MyShipment_Info.SchdETA_Date = Tools_DBColumn<DateTime>.FormatValue (dr ["SCHDETA_DATE"], Default_Value.DateValue);
 
 					// With_Mark is set here and again below from the same column, so the second
 					// assignment gives the same value.
