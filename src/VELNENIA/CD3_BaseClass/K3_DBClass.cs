@@ -361,9 +361,8 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 					MyDeclType_Info.STExemp_Station = dr ["STax_Station"].ToString ().Trim ();
 					// When the value is null, GetValue falls back to GlobalParameter.DefaultDate.
 					MyDeclType_Info.STExemp_RegDate = Tools_DBColumn<DateTime>.GetValue (dr ["STax_RegDate"], GlobalParameter.DefaultDate);
-					// This reads the column "With_SPExemp", while SaveTableRow and the SQL use
-					// "With_SP". Reading needs a column of this exact name in the loaded table.
-					MyDeclType_Info.With_SPExemp = Tools_DBColumn<bool>.GetValue (dr ["With_SPExemp"], false);
+					// The column is "With_SP", as SaveTableRow and the SQL name it.
+					MyDeclType_Info.With_SPExemp = Tools_DBColumn<bool>.GetValue (dr ["With_SP"], false);
 					MyDeclType_Info.SPExemp_Type = dr ["SP_Type"].ToString ().Trim ();
 					MyDeclType_Info.SPExemp_RefNo = dr ["SP_RefNo"].ToString ().Trim ();
 

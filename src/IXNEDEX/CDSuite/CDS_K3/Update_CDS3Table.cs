@@ -21,6 +21,7 @@ namespace SolvoRio.IXNEDEX.CDSuite.CDS_K3
         string DBTableName = "";    
         public void OpenffTables_CD3(ref DataSet DBDataset,DBMethods DBAccess )
             {
+                SolvoRio.VELNENIA.CD3_Class.CD3_LoadTables.LoadSimpleEntry_CD3Tables(ref DBDataset, DBAccess);
             }
         /// <summary>
         /// Returns true when the commands were built and no exception was raised. Errors are shown
@@ -127,7 +128,7 @@ namespace SolvoRio.IXNEDEX.CDSuite.CDS_K3
         /// Writes changes to the cargo invoice table. It returns true and reports errors in the
         /// same way as the job header update.
         /// </summary>
-        bool UpdateBPType_CargoInvoiceDetails(string DBTableName)
+        public bool UpdateBPType_CargoInvoiceDetails(string DBTableName)
         {
             bool RetValue = false ;
             try
@@ -249,7 +250,7 @@ namespace SolvoRio.IXNEDEX.CDSuite.CDS_K3
         /// Writes changes to the shipment table. It returns true and reports errors in the same way
         /// as the invoice update.
         /// </summary>
-        bool UpdateBPType_ShipmentDetails(string DBTableName)
+        public bool UpdateBPType_ShipmentDetails(string DBTableName)
         {
             bool RetValue = false ;
             try
