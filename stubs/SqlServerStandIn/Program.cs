@@ -61,7 +61,10 @@ class StandIn
                     Send(stream, reply.ToArray());
                 }
             }
-            catch (IOException) { }
+            catch (Exception ex)
+            {
+                Console.Error.WriteLine("connection closed: " + ex.Message);
+            }
         }
     }
 
@@ -246,7 +249,7 @@ class StandIn
                 } while (reader.NextResult());
                 Done(w, done, (ushort)(reader.RecordsAffected >= 0 ? 0x10 : 0), 0, Math.Max(reader.RecordsAffected, 0));
             }
-            catch (Exception ex) when (ex is SqliteException || ex is InvalidOperationException || ex is FormatException)
+            catch (Exception ex)
             {
                 byte[] text = Encoding.Unicode.GetBytes(ex.Message);
                 byte[] server = BVarChar("standin");
