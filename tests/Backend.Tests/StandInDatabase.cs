@@ -25,7 +25,8 @@ namespace Backend.Tests
         /// </summary>
         public static void AddJobRow(string TableName, string BranchID, string Job_No)
         {
-            using (SqlCommand cmd = new SqlCommand("INSERT INTO " + TableName + " (BranchID, Job_No) VALUES (@BranchID, @Job_No)", Connect().MSSQLConnection))
+            using (SqlConnection Connection = Connect().MSSQLConnection)
+            using (SqlCommand cmd = new SqlCommand("INSERT INTO " + TableName + " (BranchID, Job_No) VALUES (@BranchID, @Job_No)", Connection))
             {
                 cmd.Parameters.AddWithValue("@BranchID", BranchID);
                 cmd.Parameters.AddWithValue("@Job_No", Job_No);
@@ -39,7 +40,9 @@ namespace Backend.Tests
         public static DataRow[] JobRows(string TableName, string Job_No)
         {
             DataSet DBDataset = new DataSet();
-            Assert.True(Connect().GetTableRecords(TableName, "SELECT * FROM " + TableName, ref DBDataset));
+            DBMethods DBAccess = Connect();
+            using (DBAccess.MSSQLConnection)
+                Assert.True(DBAccess.GetTableRecords(TableName, "SELECT * FROM " + TableName, ref DBDataset));
             return DBDataset.Tables[TableName].Select("Job_No = '" + Job_No.Replace("'", "''") + "'");
         }
     }
