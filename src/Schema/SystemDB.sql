@@ -16,7 +16,7 @@ CREATE TABLE K3SHIPMENT (
     BranchID char(10), Job_No char(10), T_OPERATOR char(6), SCN_NO char(6), SCHDETA_DATE datetime,
     VESSEL_ID char(9), VOYAGE_NO char(20), UCN_NO char(35), SHIPPING_AGENT char(6), MENIFEST_NO char(15),
     Master_MFT char(15), House_MFT char(15), BOOK_REFNo1 char(15), BOOK_REFNo2 char(15),
-    Discharge_PORT char(5), EXIT_PORT char(5), VIA_PORT char(5), MoveTo char(3), DIRECT_ENTRY char(1),
+    Discharge_PORT char(5), EXIT_PORT char(5), VIA_PORT char(5), MoveTo char(3), DIRECT_ENTRY bit,
     COLOAD_AWB char(15), With_Marking bit, Marking text, FINAL_DESTINATION char(2), FINAL_DEST char(2),
     AUTH_CODE char(6)
 );

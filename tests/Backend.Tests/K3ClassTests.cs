@@ -117,12 +117,14 @@ namespace Backend.Tests
         {
             K3_DBClass.Shipment_DBClass DBClass = new K3_DBClass.Shipment_DBClass();
             Shipment_BaseClass.Entity_FieldName Info = new Shipment_BaseClass.Entity_FieldName { BranchID = "B9", Job_No = "KS1", Port_Operator = "OP1", SCN_No = "SCN1", SchdETA_Date = Day, VesselID = "V1", VoyageNo = "VOY1", UNC_No = "UCN1", ShippingAgent = "AG1", Customs_MftNo = "MFT1", Master_MFT = "MM1", House_MFT = "HM1", Discharge_Port = "MYPKG", Load_Port = "SGSIN", Via_Port = "HKG", Direct_Entry = true, AWBCoload_EntryStation = "AWB1", With_Mark = true, Marking = "Marks", Final_Dest = "MY" };
-            Shipment_BaseClass.Entity_FieldName Back = DBClass.FetchRecord(Key("K3SHIPMENT", "KS1"), SaveAndReload(DBClass, "K3SHIPMENT", Row => DBClass.SaveTableRow(Row, Info)));
-            // UCN_NO and DIRECT_ENTRY are saved but not read back.
-            AssertSameFields(Info, Back, "BranchID", "Job_No", "UNC_No", "Direct_Entry");
+            DataSet Reloaded = SaveAndReload(DBClass, "K3SHIPMENT", Row => DBClass.SaveTableRow(Row, Info));
+            Shipment_BaseClass.Entity_FieldName Back = DBClass.FetchRecord(Key("K3SHIPMENT", "KS1"), Reloaded);
+            AssertSameFields(Info, Back, "BranchID", "Job_No");
             Assert.Equal("B9        ", Back.BranchID);
             Assert.Equal("KS1       ", Back.Job_No);
-            Assert.Equal("", Back.UNC_No);
+            Reloaded.Tables["K3SHIPMENT"].Select("Job_No = 'KS1'").Single().Delete();
+            Assert.True(DBClass.Update_DBTable("K3SHIPMENT", Reloaded, StandInDatabase.Connect()));
+            Assert.Empty(StandInDatabase.JobRows("K3SHIPMENT", "KS1"));
         }
 
         [Fact]

@@ -72,12 +72,12 @@ namespace Backend.Tests
             DataRow Row = AddRow(Updater.DBDataset.Tables["K3SHIPMENT"], "B7", "US1");
             Row["VESSEL_ID"] = "VES7";
             Row["SCHDETA_DATE"] = new DateTime(2026, 8, 9);
-            Row["DIRECT_ENTRY"] = "Y";
+            Row["DIRECT_ENTRY"] = true;
             Row["Marking"] = "Marks";
             Row["FINAL_DESTINATION"] = "MY";
             Assert.True(Updater.UpdateBPType_ShipmentDetails("K3SHIPMENT"));
             DataRow Saved = Assert.Single(StandInDatabase.JobRows("K3SHIPMENT", "US1"));
-            Assert.Equal(new object[] { "VES7", new DateTime(2026, 8, 9), "Y", "Marks", "MY" },
+            Assert.Equal(new object[] { "VES7", new DateTime(2026, 8, 9), true, "Marks", "MY" },
                 new[] { "VESSEL_ID", "SCHDETA_DATE", "DIRECT_ENTRY", "Marking", "FINAL_DESTINATION" }.Select(c => Saved[c] is string s ? s.Trim() : Saved[c]));
         }
     }

@@ -949,6 +949,7 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 					MyShipment_Info.SCN_No = dr ["SCN_NO"].ToString ().Trim ();
 					MyShipment_Info.VesselID = dr ["VESSEL_ID"].ToString ().Trim ();
 					MyShipment_Info.VoyageNo = dr ["VOYAGE_NO"].ToString ().Trim ();
+					MyShipment_Info.UNC_No = dr ["UCN_NO"].ToString ().Trim ();
 					MyShipment_Info.ShippingAgent = dr ["SHIPPING_AGENT"].ToString ().Trim ();
 
 					MyShipment_Info.Customs_MftNo = dr ["MENIFEST_NO"].ToString ().Trim ();
@@ -958,6 +959,7 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 					MyShipment_Info.Discharge_Port = dr ["Discharge_PORT"].ToString ().Trim ();
 					MyShipment_Info.Load_Port= dr ["EXIT_PORT"].ToString ().Trim ();
 					MyShipment_Info.Via_Port= dr ["MoveTo"].ToString ().Trim ();
+					MyShipment_Info.Direct_Entry = Tools_DBColumn<bool>.FormatValue (dr ["DIRECT_ENTRY"], false);
 					// The column COLOAD_AWB fills the property AWBCoload_EntryStation, which is
 					// not a name-for-name mapping.
 					MyShipment_Info.AWBCoload_EntryStation = dr ["COLOAD_AWB"].ToString ().Trim ();
@@ -983,8 +985,6 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				dr ["SCHDETA_DATE"] = MyShipment_Info.SchdETA_Date;
 				dr ["VESSEL_ID"] = MyShipment_Info.VesselID.ToString ().Trim ();
 				dr ["VOYAGE_NO"] = MyShipment_Info.VoyageNo.ToString ().Trim ();
-				// UCN_NO and DIRECT_ENTRY are saved here, but Update_FieldName does not read them
-				// back.
 				dr ["UCN_NO"] = MyShipment_Info.UNC_No.ToString ().Trim ();
 				dr ["SHIPPING_AGENT"] = MyShipment_Info.ShippingAgent.ToString ().Trim ();
 

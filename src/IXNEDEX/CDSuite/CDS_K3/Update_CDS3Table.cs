@@ -354,7 +354,7 @@ namespace SolvoRio.IXNEDEX.CDSuite.CDS_K3
                   cmd.Parameters.Add(new SqlParameter("@Discharge_PORT", SqlDbType.Char, 5, "Discharge_PORT"));
                   cmd.Parameters.Add(new SqlParameter("@EXIT_PORT", SqlDbType.Char, 5, "EXIT_PORT"));
                   cmd.Parameters.Add(new SqlParameter("@VIA_PORT", SqlDbType.Char,5, "VIA_PORT"));
-                  cmd.Parameters.Add(new SqlParameter("@DIRECT_ENTRY", SqlDbType.Char, 1, "DIRECT_ENTRY"));
+                  cmd.Parameters.Add(new SqlParameter("@DIRECT_ENTRY", SqlDbType.Bit, 1, "DIRECT_ENTRY"));
                   cmd.Parameters.Add(new SqlParameter("@COLOAD_AWB", SqlDbType.Char, 15, "COLOAD_AWB"));
                   cmd.Parameters.Add(new SqlParameter("@Marking", SqlDbType.Text, 350, "Marking"));
                   cmd.Parameters.Add(new SqlParameter("@OriginalBranchID", SqlDbType.Char, 10, "BranchID"));
