@@ -37,13 +37,19 @@ namespace Backend.Tests
             Assert.Equal(new DateTime(2026, 5, 7), Saved["Export_Date"]);
             Assert.Equal("LT7", Saved["Local_Trader"].ToString().Trim());
 
+            // The same job numbers in another branch are not touched, and a changed job number is saved.
+            StandInDatabase.AddJobRow("K3JOB", "B6", "UH1");
+            StandInDatabase.AddJobRow("K3JOB", "B6", "UH2");
+            Row["Job_No"] = "UH2";
             Row["Open_Date"] = new DateTime(2026, 7, 8);
             Assert.True(Updater.UpdateDBType_JobHeader("K3JOB"));
-            Assert.Equal(new DateTime(2026, 7, 8), Assert.Single(StandInDatabase.JobRows("K3JOB", "UH1"))["Open_Date"]);
+            Assert.Equal(new DateTime(2026, 7, 8), StandInDatabase.JobRows("K3JOB", "UH2").Single(r => r["BranchID"].ToString().Trim() == "B7")["Open_Date"]);
+            Assert.Equal(DBNull.Value, Assert.Single(StandInDatabase.JobRows("K3JOB", "UH1"))["Open_Date"]);
 
             Row.Delete();
             Assert.True(Updater.UpdateDBType_JobHeader("K3JOB"));
-            Assert.Empty(StandInDatabase.JobRows("K3JOB", "UH1"));
+            Assert.Equal("B6", Assert.Single(StandInDatabase.JobRows("K3JOB", "UH2"))["BranchID"].ToString().Trim());
+            Assert.Single(StandInDatabase.JobRows("K3JOB", "UH1"));
         }
 
         [Fact]
@@ -63,6 +69,11 @@ namespace Backend.Tests
             Assert.Equal(new object[] { 600m, 710m }, Saved.Select(r => r["INVOICE_VALUE"]));
             Assert.Equal("INV-7", Saved[1]["INVOICE_NO"].ToString().Trim());
             Assert.Equal("Marks", Saved[1]["MARKING_DETAILS"]);
+
+            Row["Job_No"] = "UI2";
+            Assert.True(Updater.UpdateBPType_CargoInvoiceDetails("K3CARGO"));
+            Assert.Equal(710m, Assert.Single(StandInDatabase.JobRows("K3CARGO", "UI2"))["INVOICE_VALUE"]);
+            Assert.Equal(600m, Assert.Single(StandInDatabase.JobRows("K3CARGO", "UI1"))["INVOICE_VALUE"]);
         }
 
         [Fact]
@@ -79,6 +90,11 @@ namespace Backend.Tests
             DataRow Saved = Assert.Single(StandInDatabase.JobRows("K3SHIPMENT", "US1"));
             Assert.Equal(new object[] { "VES7", new DateTime(2026, 8, 9), true, "Marks", "MY" },
                 new[] { "VESSEL_ID", "SCHDETA_DATE", "DIRECT_ENTRY", "Marking", "FINAL_DESTINATION" }.Select(c => Saved[c] is string s ? s.Trim() : Saved[c]));
+
+            Row["Job_No"] = "US2";
+            Assert.True(Updater.UpdateBPType_ShipmentDetails("K3SHIPMENT"));
+            Assert.Equal("VES7", Assert.Single(StandInDatabase.JobRows("K3SHIPMENT", "US2"))["VESSEL_ID"].ToString().Trim());
+            Assert.Empty(StandInDatabase.JobRows("K3SHIPMENT", "US1"));
         }
     }
 }

@@ -81,15 +81,15 @@ namespace SolvoRio.IXNEDEX.CDSuite.CDS_K3
                       // Only Job_No and Open_Date are written on update. The other header columns
                       // are set only when the row is inserted.
                       UpdatCmd.CommandText = "UPDATE " + DBTableName +" SET Job_No=@Job_No, Open_Date=@Open_Date  " +
-                                             "WHERE ( Job_No = @OriginalJob_No) ";
+                                             "WHERE ( Job_No = @OriginalJob_No and BranchID = @OriginalBranchID) ";
                       SetJobHeader_MSSQLDBAdapter (ref UpdatCmd );
                       CD3DB_Adapter.UpdateCommand = UpdatCmd; 
 
                       SqlCommand DeletCmd = new SqlCommand();
-                      // This delete matches on job number alone, unlike the invoice and shipment
-                      // deletes, which also match the branch.
+                      // Like the update, and the invoice and shipment deletes, this delete matches
+                      // the branch as well as the job number.
                       DeletCmd.CommandText = "DELETE FROM " + DBTableName + " " +
-                                             "WHERE (Job_No = @OriginalJob_No) ";
+                                             "WHERE (Job_No = @OriginalJob_No and BranchID = @OriginalBranchID) ";
                       SetJobHeader_MSSQLDBAdapter(ref DeletCmd);
                       CD3DB_Adapter.DeleteCommand = DeletCmd;
                     }
@@ -118,10 +118,10 @@ namespace SolvoRio.IXNEDEX.CDSuite.CDS_K3
             cmd.Parameters.Add(new SqlParameter("@Transport_Mode", SqlDbType.Char, 1, "Transport_Mode"));
             cmd.Parameters.Add(new SqlParameter("@Local_Trader", SqlDbType.Char, 10, "Local_Trader"));
             cmd.Parameters.Add(new SqlParameter("@Oversea_Trader", SqlDbType.Char, 10, "Oversea_Trader"));
-            // Both Original parameters read the same columns as @Job_No and @BranchID, using the
-            // default row version.
-            cmd.Parameters.Add(new SqlParameter("@OriginalJob_No", SqlDbType.Char, 10, "Job_No"));
-            cmd.Parameters.Add(new SqlParameter("@OriginalBranchID", SqlDbType.Char, 10, "BranchID"));
+            // Both Original parameters read the same columns as @Job_No and @BranchID, as they
+            // were when the row was loaded (the original row version).
+            cmd.Parameters.Add(new SqlParameter("@OriginalJob_No", SqlDbType.Char, 10, "Job_No")).SourceVersion = DataRowVersion.Original;
+            cmd.Parameters.Add(new SqlParameter("@OriginalBranchID", SqlDbType.Char, 10, "BranchID")).SourceVersion = DataRowVersion.Original;
            
         }
         /// <summary>
@@ -240,8 +240,8 @@ namespace SolvoRio.IXNEDEX.CDSuite.CDS_K3
                   cmd.Parameters.Add(new SqlParameter("@MEASUREMENT", SqlDbType.Decimal, 18, "MEASUREMENT"));
                   cmd.Parameters.Add(new SqlParameter("@MEASUREMENT_UNIT", SqlDbType.Char, 3, "MEASUREMENT_UNIT"));
                   cmd.Parameters.Add(new SqlParameter("@MARKING_DETAILS", SqlDbType.Text, 350, "MARKING_DETAILS"));
-                  cmd.Parameters.Add(new SqlParameter("@OriginalBranchID", SqlDbType.Char, 10, "BranchID"));
-                  cmd.Parameters.Add(new SqlParameter("@OriginalJob_No", SqlDbType.Char, 10, "Job_No"));
+                  cmd.Parameters.Add(new SqlParameter("@OriginalBranchID", SqlDbType.Char, 10, "BranchID")).SourceVersion = DataRowVersion.Original;
+                  cmd.Parameters.Add(new SqlParameter("@OriginalJob_No", SqlDbType.Char, 10, "Job_No")).SourceVersion = DataRowVersion.Original;
                   cmd.Parameters.Add(new SqlParameter("@AMT_RECEIVE", SqlDbType.Decimal , 10, "AMT_RECEIVE"));
                   cmd.Parameters.Add(new SqlParameter("@AMT_EXRATE", SqlDbType.Decimal , 10, "AMT_EXRATE"));
                   cmd.Parameters.Add(new SqlParameter("@AMT_CURRENCY", SqlDbType.Char, 3, "AMT_CURRENCY"));
@@ -357,8 +357,8 @@ namespace SolvoRio.IXNEDEX.CDSuite.CDS_K3
                   cmd.Parameters.Add(new SqlParameter("@DIRECT_ENTRY", SqlDbType.Bit, 1, "DIRECT_ENTRY"));
                   cmd.Parameters.Add(new SqlParameter("@COLOAD_AWB", SqlDbType.Char, 15, "COLOAD_AWB"));
                   cmd.Parameters.Add(new SqlParameter("@Marking", SqlDbType.Text, 350, "Marking"));
-                  cmd.Parameters.Add(new SqlParameter("@OriginalBranchID", SqlDbType.Char, 10, "BranchID"));
-                  cmd.Parameters.Add(new SqlParameter("@OriginalJob_No", SqlDbType.Char, 10, "Job_No"));
+                  cmd.Parameters.Add(new SqlParameter("@OriginalBranchID", SqlDbType.Char, 10, "BranchID")).SourceVersion = DataRowVersion.Original;
+                  cmd.Parameters.Add(new SqlParameter("@OriginalJob_No", SqlDbType.Char, 10, "Job_No")).SourceVersion = DataRowVersion.Original;
                   cmd.Parameters.Add(new SqlParameter("@FINAL_DESTINATION", SqlDbType.Char, 2, "FINAL_DESTINATION"));
                   cmd.Parameters.Add(new SqlParameter("@AUTH_CODE", SqlDbType.Char, 6, "AUTH_CODE"));
         }
