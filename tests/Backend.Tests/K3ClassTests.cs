@@ -152,11 +152,15 @@ namespace Backend.Tests
         {
             K3_DBClass.CargoItems_DBClass DBClass = new K3_DBClass.CargoItems_DBClass();
             CargoItem_BaseClass.Entity_FieldName Info = new CargoItem_BaseClass.Entity_FieldName { BranchID = "B9", Job_No = "KL1", Line_No = "1", Product_Code = "P1", Origin = "MY", HS_Type = "H", PDK_HS = "PDK1", AHTN_HS = "AHTN1", Description1 = "D1", Description2 = "D2", Stat_Qty = 2.5m, Stat_Unit = "KGM", Decl_Qty = 3.5m, Decl_Unit = "UNT", Item_Amount = 99.99m, With_Vehicle = true, With_ItemCode = true, With_ExtraDesc = true, Item_ExtraDesc = "Extra" };
-            CargoItem_BaseClass.Entity_FieldName Back = DBClass.FetchRecord(new CDS_ItemKey { SeekKey = "Job_No = 'KL1'" }, SaveAndReload(DBClass, "K3ITEMS", Row => DBClass.SaveTableRow(Row, Info)));
+            DataSet DBDataset = SaveAndReload(DBClass, "K3ITEMS", Row => DBClass.SaveTableRow(Row, Info));
+            CargoItem_BaseClass.Entity_FieldName Back = DBClass.FetchRecord(new CDS_ItemKey { SeekKey = "Job_No = 'KL1'" }, DBDataset);
             AssertSameFields(Info, Back, "BranchID", "Job_No", "Int_LineNo");
             Assert.Equal("B9        ", Back.BranchID);
             Assert.Equal("KL1       ", Back.Job_No);
             Assert.True(Back.Int_LineNo > 0);
+            DataRow Item = DBDataset.Tables["K3ITEMS"].Select("Job_No = 'KL1'").Single();
+            Item["Int_LineNo"] = 40000;
+            Assert.Equal(40000m, DBClass.Update_FieldName(Item).Int_LineNo);
         }
 
         [Fact]
@@ -167,6 +171,16 @@ namespace Backend.Tests
             VehicleInfo_BaseClass.Entity_FieldName Back = DBClass.FetchRecord(Key("K3VEHICLE", "KV1"), SaveAndReload(DBClass, "K3VEHICLE", Row => DBClass.SaveTableRow(Row, Info)));
             AssertSameFields(Info, Back, "BranchID");
             Assert.Equal("B9   ", Back.BranchID);
+
+            // Updating one vehicle line and deleting another leaves the job's other lines alone.
+            Info.Line_No = "2";
+            DataSet DBDataset = SaveAndReload(DBClass, "K3VEHICLE", Row => DBClass.SaveTableRow(Row, Info));
+            Back.Brand = "New";
+            DBClass.SaveTableRow(DBDataset.Tables["K3VEHICLE"].Select("Job_No = 'KV1' and Line_No = '1'").Single(), Back);
+            DBDataset.Tables["K3VEHICLE"].Select("Job_No = 'KV1' and Line_No = '2'").Single().Delete();
+            Assert.True(DBClass.Update_DBTable("K3VEHICLE", DBDataset, StandInDatabase.Connect()));
+            DataRow Saved = Assert.Single(StandInDatabase.JobRows("K3VEHICLE", "KV1"));
+            Assert.Equal(new[] { "1", "New" }, new[] { "Line_No", "Brand" }.Select(c => Saved[c].ToString().Trim()));
         }
 
         [Fact]
@@ -201,13 +215,15 @@ namespace Backend.Tests
             DataRow Row = DBDataset.Tables["K3JOB"].Select("Job_No = 'KU1'")[0];
             CDSHeader_BaseClass.Entity_FieldName Info = DBClass.Update_FieldName(Row);
             Info.Trx_Type = "EXP";
+            Info.Job_No = "KU3";
             DBClass.SaveTableRow(Row, Info);
             Assert.True(DBClass.Update_DBTable("K3JOB", DBDataset, DBConnect));
-            Assert.Equal(new[] { "EXP", "", "" }, new[] { "B9|KU1", "B9|KU2", "B8|KU1" }.Select(Job => HeaderRow(Job)["Trx_Type"].ToString().Trim()));
+            Assert.Equal(new[] { "EXP", "", "" }, new[] { "B9|KU3", "B9|KU2", "B8|KU1" }.Select(Job => HeaderRow(Job)["Trx_Type"].ToString().Trim()));
+            Assert.Null(HeaderRow("B9|KU1"));
 
             Row.Delete();
             Assert.True(DBClass.Update_DBTable("K3JOB", DBDataset, DBConnect));
-            Assert.Null(HeaderRow("B9|KU1"));
+            Assert.Null(HeaderRow("B9|KU3"));
             Assert.NotNull(HeaderRow("B9|KU2"));
             Assert.NotNull(HeaderRow("B8|KU1"));
         }

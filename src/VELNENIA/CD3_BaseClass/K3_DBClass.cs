@@ -111,8 +111,8 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				cmd.Parameters.Add (new SqlParameter ("@K3_DeclType", SqlDbType.Char, 1, "K3_DeclType"));
 
 				// Set Parameter for Delete_SQLString
-				cmd.Parameters.Add (new SqlParameter ("@OriginalJob_No", SqlDbType.Char, 10, "Job_No"));
-				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 5, "BranchID"));
+				cmd.Parameters.Add (new SqlParameter ("@OriginalJob_No", SqlDbType.Char, 10, "Job_No")).SourceVersion = DataRowVersion.Original;
+				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 5, "BranchID")).SourceVersion = DataRowVersion.Original;
 			}
 
 			/// <summary>
@@ -251,9 +251,9 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 					// SqlClient binds parameters by name, not by position. That is why these
 					// Original parameters can follow the insert ones, and why a name must match
 					// the SQL text apart from case.
-					cmd.Parameters.Add (new SqlParameter ("@OriginalCT_NO", SqlDbType.Char, 17, "CT_NO"));
-					cmd.Parameters.Add (new SqlParameter ("@OriginalJOB_NO", SqlDbType.Char, 10, "JOB_NO"));
-					cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 5, "BranchID"));
+					cmd.Parameters.Add (new SqlParameter ("@OriginalCT_NO", SqlDbType.Char, 17, "CT_NO")).SourceVersion = DataRowVersion.Original;
+					cmd.Parameters.Add (new SqlParameter ("@OriginalJOB_NO", SqlDbType.Char, 10, "JOB_NO")).SourceVersion = DataRowVersion.Original;
+					cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 5, "BranchID")).SourceVersion = DataRowVersion.Original;
 				}
 			}
 
@@ -422,8 +422,8 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				cmd.Parameters.Add (new SqlParameter ("@SP_RefNo", SqlDbType.Char, 20, "SP_RefNo"));
 
 				// Set Parameter for Delete_SQLString
-				cmd.Parameters.Add (new SqlParameter ("@OriginalJOB_NO", SqlDbType.Char, 10, "JOB_NO"));
-				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 5, "BranchID"));
+				cmd.Parameters.Add (new SqlParameter ("@OriginalJOB_NO", SqlDbType.Char, 10, "JOB_NO")).SourceVersion = DataRowVersion.Original;
+				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 5, "BranchID")).SourceVersion = DataRowVersion.Original;
 			}
 
 			/// <summary>
@@ -553,9 +553,9 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				cmd.Parameters.Add (new SqlParameter ("@Int_Counter", SqlDbType.Decimal, 10, "Int_Counter"));
 
 				// Set Parameter for Delete_SQLString
-				cmd.Parameters.Add (new SqlParameter ("@OriginalCODE", SqlDbType.Char, 3, "CODE"));
-				cmd.Parameters.Add (new SqlParameter ("@OriginalJOB_NO", SqlDbType.Char, 10, "JOB_NO"));
-				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 5, "BranchID"));
+				cmd.Parameters.Add (new SqlParameter ("@OriginalCODE", SqlDbType.Char, 3, "CODE")).SourceVersion = DataRowVersion.Original;
+				cmd.Parameters.Add (new SqlParameter ("@OriginalJOB_NO", SqlDbType.Char, 10, "JOB_NO")).SourceVersion = DataRowVersion.Original;
+				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 5, "BranchID")).SourceVersion = DataRowVersion.Original;
 			}
 
 			/// <summary>
@@ -654,8 +654,8 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 					+ " @FAXNO, @ROC_NO, @AGENT_CODE )";
 
 				// Type is part of the key, so a job holds at most one trader row per Type that
-				// these statements can address. Changing Type in the row changes which row is
-				// matched.
+				// these statements can address. @OrgType reads Type as loaded, so a row whose
+				// Type is changed is still matched.
 				Library_Resources.SQLCmd_String.Update_SQLString = "UPDATE " + DBTableName
 					+ " SET BranchID=@BranchID, JOB_NO=@JOB_NO, TYPE=@TYPE, "
 					+ " NAME=@NAME, ADDRESS1=@ADDRESS1, ADDRESS2=@ADDRESS2, "
@@ -690,9 +690,9 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				cmd.Parameters.Add (new SqlParameter ("@AGENT_CODE", SqlDbType.Char, 10, "AGENT_CODE"));
 
 				// Set Parameter for SQLString
-				cmd.Parameters.Add (new SqlParameter ("@OrgType", SqlDbType.Char, 1, "Type"));
-				cmd.Parameters.Add (new SqlParameter ("@OriginalJOB_NO", SqlDbType.Char, 10, "JOB_NO"));
-				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 5, "BranchID"));
+				cmd.Parameters.Add (new SqlParameter ("@OrgType", SqlDbType.Char, 1, "Type")).SourceVersion = DataRowVersion.Original;
+				cmd.Parameters.Add (new SqlParameter ("@OriginalJOB_NO", SqlDbType.Char, 10, "JOB_NO")).SourceVersion = DataRowVersion.Original;
+				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 5, "BranchID")).SourceVersion = DataRowVersion.Original;
 			}
 
 			/// <summary>
@@ -883,8 +883,8 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				cmd.Parameters.Add (new SqlParameter ("@AMT_EXRATE", SqlDbType.Decimal, 10, "AMT_EXRATE"));
 
 				// Set Parameter for Delete_SQLString
-				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 10, "BranchID"));
-				cmd.Parameters.Add (new SqlParameter ("@OriginalJob_No", SqlDbType.Char, 10, "Job_No"));
+				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 10, "BranchID")).SourceVersion = DataRowVersion.Original;
+				cmd.Parameters.Add (new SqlParameter ("@OriginalJob_No", SqlDbType.Char, 10, "Job_No")).SourceVersion = DataRowVersion.Original;
 			}
 
 			/// <summary>
@@ -1076,8 +1076,8 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				cmd.Parameters.Add (new SqlParameter ("@Marking", SqlDbType.Text, 350, "Marking"));
 
 				// Set Parameter for Delete_SQLString
-				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 10, "BranchID"));
-				cmd.Parameters.Add (new SqlParameter ("@OriginalJob_No", SqlDbType.Char, 10, "Job_No"));
+				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 10, "BranchID")).SourceVersion = DataRowVersion.Original;
+				cmd.Parameters.Add (new SqlParameter ("@OriginalJob_No", SqlDbType.Char, 10, "Job_No")).SourceVersion = DataRowVersion.Original;
 
 				// @FINAL_DEST is added after the delete parameters. This works only because
 				// SqlClient binds by name.
@@ -1252,8 +1252,8 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				cmd.Parameters.Add (new SqlParameter ("@OTHERS_EXRATE", SqlDbType.Decimal, 18, "OTHERS_EXRATE"));
 
 				// Set Parameter for Delete_SQLString
-				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 5, "BranchID"));
-				cmd.Parameters.Add (new SqlParameter ("@OriginalJob_No", SqlDbType.Char, 10, "Job_No"));
+				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 5, "BranchID")).SourceVersion = DataRowVersion.Original;
+				cmd.Parameters.Add (new SqlParameter ("@OriginalJob_No", SqlDbType.Char, 10, "Job_No")).SourceVersion = DataRowVersion.Original;
 			}
 
 			/// <summary>
@@ -1387,8 +1387,8 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				cmd.Parameters.Add (new SqlParameter ("@Appl_Level", SqlDbType.Char, 35, "Appl_Level"));
 
 				// Set Parameter for Delete_SQLString
-				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 5, "BranchID"));
-				cmd.Parameters.Add (new SqlParameter ("@OriginalJob_No", SqlDbType.Char, 10, "Job_No"));
+				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 5, "BranchID")).SourceVersion = DataRowVersion.Original;
+				cmd.Parameters.Add (new SqlParameter ("@OriginalJob_No", SqlDbType.Char, 10, "Job_No")).SourceVersion = DataRowVersion.Original;
 			}
 
 			/// <summary>
@@ -1473,10 +1473,9 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 					MyItem_Info.Job_No = dr ["Job_No"].ToString ();
 					MyItem_Info.Line_No = dr ["LINE_NO"].ToString ().Trim ();
 
-					// Convert.ToInt16 throws on DBNull and on values above 32767, so Int_LineNo
-					// must be present and small. This number, not the text LINE_NO, is what update
-					// and delete match on.
-					MyItem_Info.Int_LineNo = (decimal) System.Convert.ToInt16 (dr ["Int_LineNo"]);
+					// Convert.ToDecimal throws on DBNull, so Int_LineNo must be present. This
+					// number, not the text LINE_NO, is what update and delete match on.
+					MyItem_Info.Int_LineNo = System.Convert.ToDecimal (dr ["Int_LineNo"]);
 
 					MyItem_Info.Product_Code = dr ["PRODUCT_CODE"].ToString ().Trim ();
 
@@ -1572,9 +1571,9 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				cmd.Parameters.Add (new SqlParameter ("@Item_ExtraDesc", SqlDbType.Text, 350, "Item_ExtraDesc"));
 
 				// Set Parameter for Delete_SQLString
-				cmd.Parameters.Add (new SqlParameter ("@OriginalInt_LineNo", SqlDbType.Int, 10, "Int_LineNo"));
-				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 10, "BranchID"));
-				cmd.Parameters.Add (new SqlParameter ("@OriginalJob_No", SqlDbType.Char, 10, "Job_No"));
+				cmd.Parameters.Add (new SqlParameter ("@OriginalInt_LineNo", SqlDbType.Int, 10, "Int_LineNo")).SourceVersion = DataRowVersion.Original;
+				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 10, "BranchID")).SourceVersion = DataRowVersion.Original;
+				cmd.Parameters.Add (new SqlParameter ("@OriginalJob_No", SqlDbType.Char, 10, "Job_No")).SourceVersion = DataRowVersion.Original;
 			}
 
 			/// <summary>
@@ -1671,18 +1670,18 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 					+ " @Model, @Engine_No, @Chasis_No, " 
 					+ " @CC, @Mft_Date ) ";
 
-				// The WHERE uses only branch and job, so one update or delete affects every
-				// vehicle row of the job. The line number does not narrow it.
+				// The WHERE matches branch, job and line number, so one update or delete affects
+				// only that vehicle row of the job.
 				Library_Resources.SQLCmd_String.Update_SQLString = "UPDATE " + DBTableName
 					+ " SET BranchID = @BranchID, Job_No =@Job_No, "
 					+ " Line_No= @Line_No, Brand =@Brand, "
 					+ " Model = @Model, Engine_No =@Engine_No, "
 					+ " Chasis_No= @Chasis_No, CC =@CC, "
 					+ " Mft_Date = @Mft_Date "
-					+ " WHERE (BranchID = @OriginalBranchID and Job_No = @OriginalJob_No) ";
+					+ " WHERE (BranchID = @OriginalBranchID and Job_No = @OriginalJob_No and Line_No = @OriginalLine_No) ";
 
 				Library_Resources.SQLCmd_String.Delete_SQLString = "DELETE FROM " + DBTableName
-					+ " WHERE (BranchID = @OriginalBranchID and Job_No = @OriginalJob_No)";
+					+ " WHERE (BranchID = @OriginalBranchID and Job_No = @OriginalJob_No and Line_No = @OriginalLine_No)";
 			}
 
 			/// <summary>
@@ -1707,8 +1706,9 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				cmd.Parameters.Add (new SqlParameter ("@Mft_Date", SqlDbType.DateTime, 8, "Mft_Date"));
 
 				// Set Parameter for Delete_SQLString
-				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 5, "BranchID"));
-				cmd.Parameters.Add (new SqlParameter ("@OriginalJob_No", SqlDbType.Char, 10, "Job_No"));
+				cmd.Parameters.Add (new SqlParameter ("@OriginalBranchID", SqlDbType.Char, 5, "BranchID")).SourceVersion = DataRowVersion.Original;
+				cmd.Parameters.Add (new SqlParameter ("@OriginalJob_No", SqlDbType.Char, 10, "Job_No")).SourceVersion = DataRowVersion.Original;
+				cmd.Parameters.Add (new SqlParameter ("@OriginalLine_No", SqlDbType.Char, 4, "Line_No")).SourceVersion = DataRowVersion.Original;
 			}
 
 			/// <summary>
@@ -1811,7 +1811,7 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 					+ " @IC4_HS, @IC4_Type, @IC5_HS, @IC5_Type ) ";
 
 				// Item codes match on the text Line_No. A row whose Line_No is edited in the
-				// DataRow is matched on its new value, because @OrgLine_No reads the same column.
+				// DataRow is matched on its loaded value, because @OrgLine_No reads that version.
 				Library_Resources.SQLCmd_String.Update_SQLString = "UPDATE " + DBTableName
 					+ " SET BranchID = @BranchID, Job_No =@Job_No, "
 					+ " Line_No= @Line_No, IC1_HS =@IC1_HS, IC1_Type =@IC1_Type, "
@@ -1852,9 +1852,9 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				cmd.Parameters.Add (new SqlParameter ("@IC5_Type", SqlDbType.Char, 2, "IC5_Type"));
 
 				// Set Parameter for Delete_SQLString
-				cmd.Parameters.Add (new SqlParameter ("@OrgLine_No", SqlDbType.Char, 4, "Line_No"));
-				cmd.Parameters.Add (new SqlParameter ("@OrgBranchID", SqlDbType.Char, 5, "BranchID"));
-				cmd.Parameters.Add (new SqlParameter ("@OrgJob_No", SqlDbType.Char, 10, "Job_No"));
+				cmd.Parameters.Add (new SqlParameter ("@OrgLine_No", SqlDbType.Char, 4, "Line_No")).SourceVersion = DataRowVersion.Original;
+				cmd.Parameters.Add (new SqlParameter ("@OrgBranchID", SqlDbType.Char, 5, "BranchID")).SourceVersion = DataRowVersion.Original;
+				cmd.Parameters.Add (new SqlParameter ("@OrgJob_No", SqlDbType.Char, 10, "Job_No")).SourceVersion = DataRowVersion.Original;
 			}
 
 			/// <summary>
