@@ -41,10 +41,10 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 			{
 				// The parameter width for BranchID is 10 here, while the Original key parameter is
 				// 5. A value longer than a parameter's Size is cut to that size when sent.
-				dr ["BranchID"] = MyHeader_Info.BranchID.ToString ().Trim ();
-				dr ["Job_No"] = MyHeader_Info.Job_No.Trim ().ToString ();
+				dr ["BranchID"] = MyHeader_Info.BranchID.Trim ();
+				dr ["Job_No"] = MyHeader_Info.Job_No.Trim ();
 				dr ["Open_Date"] = MyHeader_Info.Open_Date;
-				dr ["Trx_Type"] = MyHeader_Info.Trx_Type.ToString ().Trim ();
+				dr ["Trx_Type"] = MyHeader_Info.Trx_Type.Trim ();
 				dr ["Shipment_Type"] = MyHeader_Info.Shipment_Type.Trim ();
 				dr ["Transport_Mode"] = MyHeader_Info.Trpt_Mode.Trim ();
 				dr ["Local_Trader"] = MyHeader_Info.LT_Code.Trim ();
@@ -783,24 +783,24 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 			/// </summary>
 			public override void SaveTableRow (DataRow dr, Entity_FieldName MyCargoInv_Info)
 			{
-				dr ["BranchID"] = MyCargoInv_Info.BranchID.ToString ().Trim ();
-				dr ["Job_No"] = MyCargoInv_Info.Job_No.ToString ().Trim ();
-				dr ["INVOICE_NO"] = MyCargoInv_Info.Invoice_No.ToString ().Trim ();
+				dr ["BranchID"] = MyCargoInv_Info.BranchID.Trim ();
+				dr ["Job_No"] = MyCargoInv_Info.Job_No.Trim ();
+				dr ["INVOICE_NO"] = MyCargoInv_Info.Invoice_No.Trim ();
 				dr ["INVOICE_DATE"] = MyCargoInv_Info.Invoice_Date;
 				dr ["INVOICE_VALUE"] = MyCargoInv_Info.Invoice_Value;
 				dr ["INVOICE_EXRATE"] = MyCargoInv_Info.Exchange_Rate;
-				dr ["INVOICE_CURR"] = MyCargoInv_Info.Inv_Curr.ToString ().Trim ();
+				dr ["INVOICE_CURR"] = MyCargoInv_Info.Inv_Curr.Trim ();
 				// IncoTerm is converted but not trimmed, so trailing spaces are saved as they are.
 				dr ["INVOICE_TERM"] = MyCargoInv_Info.IncoTerm.ToString ();
-				dr ["PAY_COUNTRY"] = MyCargoInv_Info.Pay_Country.ToString ().Trim ();
+				dr ["PAY_COUNTRY"] = MyCargoInv_Info.Pay_Country.Trim ();
 
-				dr ["CARGO_CLASS"] = MyCargoInv_Info.Cargo_Class.ToString ().Trim ();
-				dr ["CARGO_DESC1"] = MyCargoInv_Info.Cargo_Desc1.ToString ().Trim ();
-				dr ["CARGO_DESC2"] = MyCargoInv_Info.Cargo_Desc2.ToString ().Trim ();
+				dr ["CARGO_CLASS"] = MyCargoInv_Info.Cargo_Class.Trim ();
+				dr ["CARGO_DESC1"] = MyCargoInv_Info.Cargo_Desc1.Trim ();
+				dr ["CARGO_DESC2"] = MyCargoInv_Info.Cargo_Desc2.Trim ();
 				dr ["PACKAGE_No"] = MyCargoInv_Info.Package_No;
-				dr ["PACKAGE_TYPE"] = MyCargoInv_Info.Package_Type.ToString ().Trim ();
+				dr ["PACKAGE_TYPE"] = MyCargoInv_Info.Package_Type.Trim ();
 				dr ["GROSS_WEIGHT"] = MyCargoInv_Info.Grs_Weight;
-				dr ["GW_UNIT"] = MyCargoInv_Info.Grs_Unit.ToString ().Trim ();
+				dr ["GW_UNIT"] = MyCargoInv_Info.Grs_Unit.Trim ();
 				dr ["Volume"] = MyCargoInv_Info.Volume;
 				// Volume_Unit and the AMT fields are copied without Trim or a null check. A null
 				// string is stored as DBNull only if the column allows nulls.
@@ -977,28 +977,28 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 			/// </summary>
 			public override void SaveTableRow (DataRow dr, Entity_FieldName MyShipment_Info)
 			{
-				dr ["BRANCHID"] = MyShipment_Info.BranchID.ToString ().Trim ();
-				dr ["JOB_NO"] = MyShipment_Info.Job_No.ToString ().Trim ();
+				dr ["BRANCHID"] = MyShipment_Info.BranchID.Trim ();
+				dr ["JOB_NO"] = MyShipment_Info.Job_No.Trim ();
 
-				dr ["T_OPERATOR"] = MyShipment_Info.Port_Operator.ToString ().Trim ();
-				dr ["SCN_NO"] = MyShipment_Info.SCN_No.ToString ().Trim ();
+				dr ["T_OPERATOR"] = MyShipment_Info.Port_Operator.Trim ();
+				dr ["SCN_NO"] = MyShipment_Info.SCN_No.Trim ();
 				dr ["SCHDETA_DATE"] = MyShipment_Info.SchdETA_Date;
-				dr ["VESSEL_ID"] = MyShipment_Info.VesselID.ToString ().Trim ();
-				dr ["VOYAGE_NO"] = MyShipment_Info.VoyageNo.ToString ().Trim ();
-				dr ["UCN_NO"] = MyShipment_Info.UNC_No.ToString ().Trim ();
-				dr ["SHIPPING_AGENT"] = MyShipment_Info.ShippingAgent.ToString ().Trim ();
+				dr ["VESSEL_ID"] = MyShipment_Info.VesselID.Trim ();
+				dr ["VOYAGE_NO"] = MyShipment_Info.VoyageNo.Trim ();
+				dr ["UCN_NO"] = MyShipment_Info.UNC_No.Trim ();
+				dr ["SHIPPING_AGENT"] = MyShipment_Info.ShippingAgent.Trim ();
 
-				dr ["MENIFEST_NO"] = MyShipment_Info.Customs_MftNo.ToString ().Trim ();
-				dr ["Master_MFT"] = MyShipment_Info.Master_MFT.ToString ().Trim ();
-				dr ["House_MFT"] = MyShipment_Info.House_MFT.ToString ().Trim ();
+				dr ["MENIFEST_NO"] = MyShipment_Info.Customs_MftNo.Trim ();
+				dr ["Master_MFT"] = MyShipment_Info.Master_MFT.Trim ();
+				dr ["House_MFT"] = MyShipment_Info.House_MFT.Trim ();
 
-				dr ["Discharge_PORT"] = MyShipment_Info.Discharge_Port.ToString ().Trim ();
-				dr ["EXIT_PORT"] = MyShipment_Info.Load_Port.ToString ().Trim ();
-				dr ["MoveTo"] = MyShipment_Info.Via_Port.ToString ().Trim ();
+				dr ["Discharge_PORT"] = MyShipment_Info.Discharge_Port.Trim ();
+				dr ["EXIT_PORT"] = MyShipment_Info.Load_Port.Trim ();
+				dr ["MoveTo"] = MyShipment_Info.Via_Port.Trim ();
 				// Direct_Entry is turned into a string before it is stored. The column must accept
 				// that text, because the parameter that sends it is Bit.
 				dr ["DIRECT_ENTRY"] = MyShipment_Info.Direct_Entry.ToString ().Trim ();
-				dr ["COLOAD_AWB"] = MyShipment_Info.AWBCoload_EntryStation.ToString ().Trim ();
+				dr ["COLOAD_AWB"] = MyShipment_Info.AWBCoload_EntryStation.Trim ();
 
 				dr ["With_Marking"] = MyShipment_Info.With_Mark;
 				// Marking is stored untrimmed, and its parameter type is Text.
@@ -1167,8 +1167,8 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 			/// </summary>
 			public override void SaveTableRow (DataRow dr, Entity_FieldName MyWorkNote_Info)
 			{
-				dr ["BranchID"] = MyWorkNote_Info.BranchID.ToString ().Trim ();
-				dr ["Job_No"] = MyWorkNote_Info.Job_No.ToString ().Trim ();
+				dr ["BranchID"] = MyWorkNote_Info.BranchID.Trim ();
+				dr ["Job_No"] = MyWorkNote_Info.Job_No.Trim ();
 				dr ["Port_Amount"] = MyWorkNote_Info.Port_Amount;
 				dr ["PORT_CURR"] = MyWorkNote_Info.Port_Currency;
 				dr ["PORT_EXRATE"] = MyWorkNote_Info.Port_ExRate;
@@ -1328,8 +1328,8 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 			/// </summary>
 			public override void SaveTableRow (DataRow dr, Entity_FieldName MySecurity_Info)
 			{
-				dr ["BranchID"] = MySecurity_Info.BranchID.ToString ().Trim ();
-				dr ["Job_No"] = MySecurity_Info.Job_No.ToString ().Trim ();
+				dr ["BranchID"] = MySecurity_Info.BranchID.Trim ();
+				dr ["Job_No"] = MySecurity_Info.Job_No.Trim ();
 				dr ["Security_Type"] = MySecurity_Info.Security_Type;
 				dr ["Security_RefNo"] = MySecurity_Info.Security_RefNo;
 				dr ["Security_RegDate"] = MySecurity_Info.Security_RegDate;
@@ -1428,11 +1428,11 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 			/// </summary>
 			public override void SaveTableRow (DataRow dr, Entity_FieldName MyItem_Info)
 			{
-				dr ["BranchID"] = MyItem_Info.BranchID.ToString ().Trim ();
-				dr ["Job_No"] = MyItem_Info.Job_No.ToString ().Trim ();
+				dr ["BranchID"] = MyItem_Info.BranchID.Trim ();
+				dr ["Job_No"] = MyItem_Info.Job_No.Trim ();
 				// Line_No is stored as text. Int_LineNo, which the update and delete keys use, is
 				// never set here.
-				dr ["LINE_NO"] = MyItem_Info.Line_No.ToString ().Trim ();
+				dr ["LINE_NO"] = MyItem_Info.Line_No.Trim ();
 				dr ["PRODUCT_CODE"] = MyItem_Info.Product_Code.Trim ();
 
 				dr ["ORIGIN"] = MyItem_Info.Origin.Trim ();
@@ -1644,8 +1644,8 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 			/// </summary>
 			public override void SaveTableRow (DataRow dr, Entity_FieldName MyFields_Info)
 			{
-				dr ["BranchID"] = MyFields_Info.BranchID.ToString ().Trim ();
-				dr ["Job_No"] = MyFields_Info.Job_No.ToString ().Trim ();
+				dr ["BranchID"] = MyFields_Info.BranchID.Trim ();
+				dr ["Job_No"] = MyFields_Info.Job_No.Trim ();
 				// Line_No and the vehicle text fields are stored untrimmed. Only BranchID and
 				// Job_No are trimmed.
 				dr ["Line_No"] = MyFields_Info.Line_No;
@@ -1778,8 +1778,8 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 			/// </summary>
 			public override void SaveTableRow (DataRow dr, Entity_FieldName MyFields_Info)
 			{
-				dr ["BranchID"] = MyFields_Info.BranchID.ToString ().Trim ();
-				dr ["Job_No"] = MyFields_Info.Job_No.ToString ().Trim ();
+				dr ["BranchID"] = MyFields_Info.BranchID.Trim ();
+				dr ["Job_No"] = MyFields_Info.Job_No.Trim ();
 				// Line_No is not trimmed on save, but it is trimmed on load. The Char(4) key
 				// parameter pads and cuts it to 4 when sent.
 				dr ["Line_No"] = MyFields_Info.Line_No;
