@@ -127,8 +127,7 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				DataRow RowSelected = null;
 				string MyTable_Name = ApplKey.TableName;
 
-				Entity_FieldName MyHeader_Info = new Entity_FieldName ();
-				MyHeader_Info = Init_FieldName ();
+				Entity_FieldName MyHeader_Info = Init_FieldName ();
 
 				SeekKey = ApplKey.SeekKey;
 
@@ -266,8 +265,7 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				DataRow RowSelected = null;
 				string MyTable_Name = ApplKey.TableName;
 
-				Entity_FieldName MyInfo = new Entity_FieldName ();
-				MyInfo = Init_FieldName ();
+				Entity_FieldName MyInfo = Init_FieldName ();
 
 				SeekKey = ApplKey.SeekKey;
 
@@ -435,8 +433,7 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				DataRow RowSelected = null;
 				string MyTable_Name = ApplKey.TableName;
 
-				Entity_FieldName MyExemptionType_Info = new Entity_FieldName();
-				MyExemptionType_Info = Init_FieldName ();
+				Entity_FieldName MyExemptionType_Info = Init_FieldName ();
 
 				SeekKey = ApplKey.SeekKey;
 
@@ -567,8 +564,7 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				DataRow RowSelected = null;
 				string MyTable_Name = ApplKey.TableName;
 
-				Entity_FieldName MySDEntity = new Entity_FieldName ();
-				MySDEntity = Init_FieldName ();
+				Entity_FieldName MySDEntity = Init_FieldName ();
 
 				SeekKey = ApplKey.SeekKey;
 
@@ -704,8 +700,7 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				DataRow RowSelected = null;
 				string MyTable_Name = ApplKey.TableName;
 
-				Entity_FieldName MyTraderEntity = new Entity_FieldName ();
-				MyTraderEntity = Init_FieldName ();
+				Entity_FieldName MyTraderEntity = Init_FieldName ();
 
 				SeekKey = ApplKey.SeekKey;
 
@@ -896,8 +891,7 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				DataRow RowSelected = null;
 				string MyTable_Name = ApplKey.TableName;
 
-				Entity_FieldName MyCargoInv_Info = new Entity_FieldName ();
-				MyCargoInv_Info = Init_FieldName ();
+				Entity_FieldName MyCargoInv_Info = Init_FieldName ();
 
 				SeekKey = ApplKey.SeekKey;
 
@@ -1093,8 +1087,7 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				DataRow RowSelected = null;
 				string MyTable_Name = ApplKey.TableName;
 
-				Entity_FieldName MyShipment_Info = new Entity_FieldName ();
-				MyShipment_Info = Init_FieldName ();
+				Entity_FieldName MyShipment_Info = Init_FieldName ();
 
 				SeekKey = ApplKey.SeekKey;
 
@@ -1265,8 +1258,7 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				DataRow RowSelected = null;
 				string MyTable_Name = ApplKey.TableName;
 
-				Entity_FieldName MyWorkNote_Info = new Entity_FieldName ();
-				MyWorkNote_Info = Init_FieldName ();
+				Entity_FieldName MyWorkNote_Info = Init_FieldName ();
 
 				SeekKey = ApplKey.SeekKey;
 
@@ -1400,8 +1392,7 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				DataRow RowSelected = null;
 				string MyTable_Name = ApplKey.TableName;
 
-				Entity_FieldName MySecurity_Info = new Entity_FieldName ();
-				MySecurity_Info = Init_FieldName ();
+				Entity_FieldName MySecurity_Info = Init_FieldName ();
 
 				SeekKey = ApplKey.SeekKey;
 
@@ -1588,8 +1579,7 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				// CDS_TableInfo.CD3Table.Cargo_Items.
 				string MyTable_Name = CDS_TableInfo.CD3Table.Cargo_Items;
 
-				Entity_FieldName MyItem_Info = new Entity_FieldName ();
-				MyItem_Info = Init_FieldName ();
+				Entity_FieldName MyItem_Info = Init_FieldName ();
 
 				SeekKey = ApplKey.SeekKey;
 
@@ -1720,8 +1710,7 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				DataRow RowSelected = null;
 				string MyTable_Name = ApplKey.TableName;
 
-				Entity_FieldName MyFields_Info = new Entity_FieldName ();
-				MyFields_Info = Init_FieldName ();
+				Entity_FieldName MyFields_Info = Init_FieldName ();
 
 				SeekKey = ApplKey.SeekKey;
 
@@ -1869,8 +1858,7 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 				// CDS_TableInfo.CD3Table.Item_Code.
 				string MyTable_Name = CDS_TableInfo.CD3Table.Item_Code;
 
-				Entity_FieldName MyFields_Info = new Entity_FieldName ();
-				MyFields_Info = Init_FieldName ();
+				Entity_FieldName MyFields_Info = Init_FieldName ();
 
 				SeekKey = ApplKey.SeekKey;
 
