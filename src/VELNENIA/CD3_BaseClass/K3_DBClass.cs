@@ -936,10 +936,6 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 					MyShipment_Info.Port_Operator = dr ["T_OPERATOR"].ToString ().Trim ();
 					MyShipment_Info.SchdETA_Date = Tools_DBColumn<DateTime>.FormatValue (dr ["SCHDETA_DATE"], Default_Value.DateValue);
 
-					// With_Mark is set here and again below from the same column, so the second
-					// assignment gives the same value.
-					MyShipment_Info.With_Mark = Tools_DBColumn<bool>.FormatValue (dr["With_Marking"], false);
-
 					MyShipment_Info.SCN_No = dr ["SCN_NO"].ToString ().Trim ();
 					MyShipment_Info.VesselID = dr ["VESSEL_ID"].ToString ().Trim ();
 					MyShipment_Info.VoyageNo = dr ["VOYAGE_NO"].ToString ().Trim ();
