@@ -15,8 +15,8 @@ namespace SolvoRio.VELNENIA.CD3_BaseClass
 	public class K3_DBClass
 	{
 		/// <summary>
-		/// These instance fields are not used by the nested classes shown. Each nested class
-		/// declares its own DataSet and DBMethods.
+		/// These instance fields are not used by the nested classes. The first nine of them
+		/// declare their own DataSet and DBMethods.
 		/// </summary>
 		DataSet DBDataset = new DataSet ();
 		DBMethods DBConnect = new DBMethods ();
