@@ -5,7 +5,7 @@ namespace SolvoRio.VELNENIA.CD3_Class
    public  class CD3_OpenConnection
     {
        /// <summary>
-       /// Use Library.Resource.OpenConnection.OpenSystem_DBConnection 
+       /// Use Library_Resources.Open_Connection.OpenSystem_DBConnection 
        /// Component
        /// </summary>
        /// 
